@@ -1,0 +1,126 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Avalonia.Controls;
+using demo4_true.Models;
+using Microsoft.EntityFrameworkCore;
+using demo4_true.ModelsMy;
+using Avalonia.Media.Imaging;
+using System.IO;
+using System.Collections.ObjectModel;
+using Window = Avalonia.Controls.Window;
+
+namespace demo4_true
+{
+    public partial class MainWindow : Window
+    {
+        private ObservableCollection<EventPresenter> events = new();
+        private List<EventPresenter> dataSourceEvent;
+        private ObservableCollection<ClientAuth> authClients = new();
+        private List<ClientAuth> dataSourceClient;
+        public List<string> DirectionsList { get; }
+        public List<DateTime> DatesList { get; }
+        public static ObservableCollection<ClientAuth> ClientAuthList { get; set; }
+        public MainWindow()
+        {
+            InitializeComponent();
+            using (Demo4Context context = new())
+            {
+                dataSourceEvent = context.Events.Select(it => new EventPresenter
+                {
+                    Sobitie = it.Sobitie,
+                    Date = it.Date,
+                    Days = it.Days,
+                    City = it.City,
+                    Photopath = it.Photopath,
+                    DirectionId = it.DirectionId,
+                }).ToList();
+
+                EventListBox.ItemsSource = events;
+                dataSourceClient = context.Clients.Select(it => new ClientAuth()
+                {
+                    Id = it.Id,
+                    Password = it.Password,
+                    Role = it.Role,
+                    FIO = it.Fio,
+                    PhotoPath = it.Photopath
+                }).ToList();
+                
+                DirectionsList = context.Directions.Select(it => it.Name).ToList();
+                DirectionComboBox.ItemsSource = DirectionsList;
+                
+                DatesList = dataSourceEvent.Select(s => s.Date).ToList();
+                DateComboBox.ItemsSource = DatesList;
+                
+                DisplayServices();
+            }
+        }
+        public class EventPresenter : Event // Клас для отображения данных
+        {
+            public EventPresenter() { }
+            public Bitmap Image
+            {
+                get
+                {
+                    try
+                    {
+                        var path = Path.Combine(AppContext.BaseDirectory, Photopath);
+                        return new Bitmap(path);
+                    }
+                    catch
+                    {
+                        return null;
+                    }
+                }
+            }
+        }
+        public void DisplayServices()
+        {
+            var maper1 = dataSourceEvent;
+            var maper2 = dataSourceClient; // Для удобства назвал маперы
+            
+            events.Clear();
+            authClients.Clear();
+            
+            if (DirectionComboBox != null)
+            {
+                maper1 = maper1
+                    .Where(it => it.Direction == DirectionComboBox.SelectedItem)
+                    .ToList();
+            }
+            
+            if (DateComboBox.SelectedItem != null)
+            {
+                var selectedDate = (DateTime)DateComboBox.SelectedItem;
+                maper1 = maper1
+                    .Where(it => it.Date.Date == selectedDate.Date)
+                    .ToList();
+            }
+            foreach (var service in maper1)
+            {
+                events.Add(service);
+            }
+            foreach (var service in maper2)
+            {
+                authClients.Add(service);
+            }
+            ClientAuthList = authClients;
+        }
+        
+        private void AuthButton_OnClick(object sender, Avalonia.Interactivity.RoutedEventArgs e)
+        {
+            Auth authWindow = new();
+            authWindow.ShowDialog(this);
+        }
+
+        private void DirectionComboBox_OnSelectionChanged(object? sender, SelectionChangedEventArgs e)
+        {
+            DisplayServices();
+        }
+
+        private void DateComboBox_OnSelectionChanged(object? sender, SelectionChangedEventArgs e)
+        {
+            DisplayServices();
+        }
+    }
+}
