@@ -34,6 +34,7 @@ namespace demo4_true
                     City = it.City,
                     Photopath = it.Photopath,
                     DirectionId = it.DirectionId,
+                    Direction = it.Direction,
                 }).ToList();
 
                 EventListBox.ItemsSource = events;
@@ -82,10 +83,10 @@ namespace demo4_true
             events.Clear();
             authClients.Clear();
             
-            if (DirectionComboBox != null)
+            if (DirectionComboBox.SelectedItem != null)
             {
                 maper1 = maper1
-                    .Where(it => it.Direction == DirectionComboBox.SelectedItem)
+                    .Where(it => it.Direction.Name == (string)DirectionComboBox.SelectedItem)
                     .ToList();
             }
             

@@ -61,6 +61,16 @@ public class MainWindowTests
         Assert.Equal(new[] { "Hackathon", "Robotics forum" }, Names(window));
     }
 
+    [AvaloniaFact]
+    public void ChoosingADirectionListsOnlyItsEventsAndADateNarrowsThem()
+    {
+        var window = Open();
+        window.FindControl<ComboBox>("DirectionComboBox")!.SelectedItem = "IT";
+        Assert.Equal(new[] { "Code review day", "Hackathon" }, Names(window));
+        ChooseDate(window, new DateTime(2026, 3, 10));
+        Assert.Equal(new[] { "Hackathon" }, Names(window));
+    }
+
     private static IReadOnlyList<Window> SignIn(Auth auth, string id, string password)
     {
         auth.FindControl<TextBox>("Id")!.Text = id;
