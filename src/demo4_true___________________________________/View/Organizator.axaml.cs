@@ -18,7 +18,6 @@ public partial class Organizator : Window
         }
         catch
         {
-            Photo.Source = null;
         }
     }
 }
