@@ -1,3 +1,5 @@
+CREATE EXTENSION pgcrypto;
+
 CREATE TABLE directions (
     id serial PRIMARY KEY,
     name text NOT NULL
@@ -32,6 +34,6 @@ INSERT INTO events (sobitie, date, days, city, photopath, direction_id) VALUES
     ('Street painting', '2026-07-01 14:00', 3, 'Omsk', 'Images/event6.png', 3);
 
 INSERT INTO clients (id, password, role, fio, photopath) VALUES
-    (1, 'org1', 1, 'Ivanov Ivan Ivanovich', 'Images/org1.png'),
-    (2, 'org2', 1, 'Petrova Anna Sergeevna', 'Images/org2.png'),
-    (3, 'user3', 2, 'Sidorov Pavel Olegovich', 'Images/user3.png');
+    (1, crypt('org1', gen_salt('bf', 10)), 1, 'Ivanov Ivan Ivanovich', 'Images/org1.png'),
+    (2, crypt('org2', gen_salt('bf', 10)), 1, 'Petrova Anna Sergeevna', 'Images/org2.png'),
+    (3, crypt('user3', gen_salt('bf', 10)), 2, 'Sidorov Pavel Olegovich', 'Images/user3.png');

@@ -89,11 +89,13 @@ public class MainWindowTests
         Console.SetOut(console);
 
         Assert.Empty(SignIn(auth, "1", "wrong password"));
+        using (var context = new Demo4Context())
+            Assert.Empty(SignIn(auth, "1", context.Clients.Find(1)!.Password));
         Assert.Empty(SignIn(auth, "one", "org1"));
         Assert.Empty(SignIn(auth, "3", "user3"));
         var organizator = Assert.IsType<Organizator>(Assert.Single(SignIn(auth, "2", "org2")));
 
-        Assert.Equal(new[] { "wrong", "Invalid ID format", "success", "success" },
+        Assert.Equal(new[] { "wrong", "wrong", "Invalid ID format", "success", "success" },
             console.ToString().Split(Environment.NewLine, StringSplitOptions.RemoveEmptyEntries));
         Assert.Equal("Petrova Anna Sergeevna", organizator.FindControl<TextBlock>("FIO")!.Text);
         Assert.NotNull(organizator.FindControl<Image>("Photo")!.Source);

@@ -23,7 +23,7 @@ public partial class Auth : Window
         {
             var authenticatedUser = MainWindow.ClientAuthList?.FirstOrDefault(it => it.Id == parsedId);
 
-            if (authenticatedUser != null && authenticatedUser.Password == Password?.Text)
+            if (authenticatedUser != null && BCrypt.Net.BCrypt.Verify(Password?.Text ?? "", authenticatedUser.Password))
             {
                 Console.WriteLine("success");
                 if (authenticatedUser.Role == 1)
