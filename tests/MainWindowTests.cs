@@ -89,8 +89,7 @@ public class MainWindowTests
         Console.SetOut(console);
 
         Assert.Empty(SignIn(auth, "1", "wrong password"));
-        using (var context = new Demo4Context())
-            Assert.Empty(SignIn(auth, "1", context.Clients.Find(1)!.Password));
+        Assert.Empty(SignIn(auth, "1", MainWindow.ClientAuthList.First(c => c.Id == 1).Password));
         Assert.Empty(SignIn(auth, "one", "org1"));
         Assert.Empty(SignIn(auth, "3", "user3"));
         var organizator = Assert.IsType<Organizator>(Assert.Single(SignIn(auth, "2", "org2")));
