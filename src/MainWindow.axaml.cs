@@ -53,7 +53,7 @@ namespace demo4_true
                 DatesList = dataSourceEvent.Select(s => s.Date).ToList();
                 DateComboBox.ItemsSource = DatesList;
                 
-                DisplayServices();
+                DisplayEvents();
             }
         }
         public class EventPresenter : Event // Клас для отображения данных
@@ -75,17 +75,16 @@ namespace demo4_true
                 }
             }
         }
-        public void DisplayServices()
+        public void DisplayEvents()
         {
-            var maper1 = dataSourceEvent;
-            var maper2 = dataSourceClient; // Для удобства назвал маперы
+            var filteredEvents = dataSourceEvent;
             
             events.Clear();
             authClients.Clear();
             
             if (DirectionComboBox.SelectedItem != null)
             {
-                maper1 = maper1
+                filteredEvents = filteredEvents
                     .Where(it => it.Direction.Name == (string)DirectionComboBox.SelectedItem)
                     .ToList();
             }
@@ -93,17 +92,17 @@ namespace demo4_true
             if (DateComboBox.SelectedItem != null)
             {
                 var selectedDate = (DateTime)DateComboBox.SelectedItem;
-                maper1 = maper1
+                filteredEvents = filteredEvents
                     .Where(it => it.Date.Date == selectedDate.Date)
                     .ToList();
             }
-            foreach (var service in maper1)
+            foreach (var eventPresenter in filteredEvents)
             {
-                events.Add(service);
+                events.Add(eventPresenter);
             }
-            foreach (var service in maper2)
+            foreach (var client in dataSourceClient)
             {
-                authClients.Add(service);
+                authClients.Add(client);
             }
             ClientAuthList = authClients;
         }
@@ -116,12 +115,12 @@ namespace demo4_true
 
         private void DirectionComboBox_OnSelectionChanged(object? sender, SelectionChangedEventArgs e)
         {
-            DisplayServices();
+            DisplayEvents();
         }
 
         private void DateComboBox_OnSelectionChanged(object? sender, SelectionChangedEventArgs e)
         {
-            DisplayServices();
+            DisplayEvents();
         }
     }
 }
