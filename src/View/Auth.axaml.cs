@@ -28,8 +28,8 @@ public partial class Auth : Window
                 Console.WriteLine("success");
                 if (authenticatedUser.Role == 1)
                 {
-                    var OrganizatorPage = new Organizator(authenticatedUser);
-                    OrganizatorPage.ShowDialog(this);
+                    var organizatorWindow = new Organizator(authenticatedUser);
+                    organizatorWindow.ShowDialog(this);
                 }
                 
             }
